@@ -33,7 +33,8 @@ public static class Engine {
 	public static IEnumerable<GameObject> Objects => objects;
 	public static IEnumerable<string> GuiText => guiText;
 
-	/// <summary>A fresh start: every object goes, kept ones too, and scene 0 of the list loads.</summary>
+	/// <summary>A fresh start: every object goes, kept ones too, and scene 0 of the list loads and
+	/// runs its first frame.</summary>
 	public static void Launch(params (string name, Action build)[] sceneList) {
 		foreach (GameObject go in objects.ToArray())
 			Kill(go);
@@ -47,6 +48,7 @@ public static class Engine {
 		frame = 0;
 		scenes = sceneList;
 		Load(0);
+		Step();
 	}
 
 	/// <summary>An object kept out of the scene, to be copied by Instantiate.</summary>
@@ -119,6 +121,7 @@ public static class Engine {
 	static void Load(int level) {
 		Application.loadedLevel = level;
 		loadTime = time;
+		guiText.Clear();
 		Debug.Log("scene: " + scenes[level].name);
 		sleepers = new List<Component>();
 		scenes[level].build();
