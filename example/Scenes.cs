@@ -121,6 +121,7 @@ public static class Scenes {
 		GameObject pu1 = Engine.Prefab("PU1");
 		pu1.AddComponent<SpriteRenderer>().sprite = S("power-up");
 		pu1.AddComponent<Spin>();
+		pu1.AddComponent<PowerUp>();
 
 		GameObject sandwich = Engine.Prefab("Sandwich");
 		sandwich.AddComponent<SpriteRenderer>().sprite = S("sandwich");
