@@ -5,7 +5,7 @@ using System.Collections;
 using UnityEngine;
 
 public class iTween {
-	public enum LoopType { none, loop, pingPong }
+	public enum LoopType { loop }
 
 	static GameObject cameraFade;
 
