@@ -82,6 +82,7 @@ public static class Engine {
 
 	public static void Step() {
 		frame++;
+		// Scripts that come alive during the frame wait for the next one, and their Start.
 		List<MonoBehaviour> live = Behaviours();
 		foreach (MonoBehaviour b in live)
 			if (!b.started && b) {
@@ -93,7 +94,7 @@ public static class Engine {
 			foreach (Component c in target.components.ToArray())
 				Guard(() => Call(c, message, null));
 		mouse.Clear();
-		Broadcast(Behaviours(), "Update");
+		Broadcast(live, "Update");
 		foreach (var t in timers.ToArray())
 			if (t.due <= time + 1e-4) {
 				timers.Remove(t);
@@ -101,7 +102,7 @@ public static class Engine {
 					Guard(t.run);
 			}
 		guiText.Clear();
-		Broadcast(Behaviours(), "OnGUI");
+		Broadcast(live, "OnGUI");
 		if (pendingLevel != null) {
 			int level = Array.FindIndex(scenes, s => s.name == pendingLevel);
 			pendingLevel = null;
