@@ -59,6 +59,7 @@ void Update () {
 		if(Input.GetMouseButtonUp(0)){
 			GameObject.Find("HUD").SendMessage("attack");
 		}
+		spawnTime += Time.deltaTime;
 		// With hits 3 the threshold is 80-5, so a power-up spawns once spawnTime reaches 75.
 		if (spawnTime >= 80-hitsarray[hits-1]) {
 			intermediate();

@@ -106,8 +106,8 @@ public class JobTests : Play {
 	[Fact]
 	public void AClickOnAPowerUpGivesPowerAttacks() {
 		StartFight();
-		Script<DalesGuts>("Dale").spawnTime = 100;
-		Run("wait 0.4");
+		Script<DalesGuts>("Dale").spawnTime = 79.5f;
+		Run("wait 1");
 		int powerUps = Engine.Objects.Count(o => o.name == "PU1(Clone)");
 		Assert.Contains("sound: power-up", Run("click PU1(Clone)"));
 		Assert.Equal(powerUps - 1, Engine.Objects.Count(o => o.name == "PU1(Clone)"));
