@@ -58,11 +58,14 @@ public static class Save{
 			BinaryFormatter bf = new BinaryFormatter();
 			bf.Binder = new SaveBinder();
 			FileStream file = File.Open(Application.persistentDataPath + "/savedGame.gd", FileMode.Open);
-			saveGame = (Game)bf.Deserialize(file);
+			try{
+				saveGame = (Game)bf.Deserialize(file);
 
-			//send load message to brains to load saved data
-			GameObject.Find("brains").SendMessage("load");
-			file.Close();
+				//send load message to brains to load saved data
+				GameObject.Find("brains").SendMessage("load");
+			}finally{
+				file.Close();
+			}
 		}
 	}
 }
