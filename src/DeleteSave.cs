@@ -18,7 +18,7 @@ public class DeleteSave : MonoBehaviour {
 
 		// With no save there is nothing to erase, so the button starts dimmed.
 		if (Save.SaveExists ()) {
-			spriteRenderer.sprite = sprites[1];
+			spriteRenderer.sprite = sprites[0];
 		}else{
 			spriteRenderer.sprite = sprites[2];
 		}
