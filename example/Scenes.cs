@@ -97,6 +97,7 @@ public static class Scenes {
 		sounds.Lightning1 = new[] { A("lightning") };
 		sounds.Lightning2 = A("thunder");
 		sounds.BossPU = A("boss power-up");
+		sounds.BossMusic = A("boss music");
 		sounds.chimes = A("chimes");
 		sounds.cymbal = A("cymbal");
 		cam.AddComponent<StartCameraMove>().scrlSpd = 5;

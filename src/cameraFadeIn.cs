@@ -99,6 +99,8 @@ public class cameraFadeIn : MonoBehaviour {
         iTween.AudioTo(gameObject, 0, 1, 0.01f);
     }
     void bossMusic() {
+        GetComponent<AudioSource>().clip = BossMusic;
+        GetComponent<AudioSource>().Play();
         iTween.AudioTo(gameObject, 1, 1, audioFade);
     }
     void fadeOut(){
