@@ -12,8 +12,8 @@ private bool dialogDone;
 /// Page currently shown, 1 to 4; together with dialogDone it selects which click check in Update
 /// runs.
 /// </summary>
-private int i;
-private float j;
+private int page;
+private float fillStep;
 public GameObject[] dialog1;
 public GameObject[] dialog2;
 public GameObject[] dialog3;
@@ -53,7 +53,7 @@ void showBox(){
 }
 
 IEnumerator showD1(){
-	i = 1;
+	page = 1;
 	// The pause lets the box scale-in finish before any letters appear.
 	yield return new WaitForSeconds(.3f);
 	foreach(GameObject d in dialog1){
@@ -66,7 +66,7 @@ IEnumerator showD1(){
 }
 
 IEnumerator showD2(){
-	i = 2;
+	page = 2;
 	// The previous page is hidden before the next one is revealed.
 	foreach(GameObject d in dialog1){
 		d.GetComponent<Renderer>().enabled = false;
@@ -81,7 +81,7 @@ IEnumerator showD2(){
 }
 
 IEnumerator showD3(){
-	i = 3;
+	page = 3;
 	foreach(GameObject d in dialog2){
 		d.GetComponent<Renderer>().enabled = false;
 	}	
@@ -95,7 +95,7 @@ IEnumerator showD3(){
 }
 
 IEnumerator showD4(){
-	i = 4;
+	page = 4;
 	foreach(GameObject d in dialog3){
 		d.GetComponent<Renderer>().enabled = false;
 	}
@@ -126,9 +126,9 @@ IEnumerator powerUp(){
 void FixedUpdate () {
 	if (action) {
 		// Fills the boss bar over 80 fixed steps, from 0 up to 79/80.
-		if (j < 80) {
-			GameObject.Find("ripHealth").SendMessage("updateHealth", j/80);
-			j++;
+		if (fillStep < 80) {
+			GameObject.Find("ripHealth").SendMessage("updateHealth", fillStep/80);
+			fillStep++;
 		} else {
 			action = false;
 		}
@@ -137,21 +137,21 @@ void FixedUpdate () {
 
 void Update () {
 
-	if(dialogDone && i == 1 && Input.GetMouseButtonUp(0)){
+	if(dialogDone && page == 1 && Input.GetMouseButtonUp(0)){
 		StartCoroutine(showD2());
-		// showD2 sets i to 2 before its first yield, so dialogDone must be cleared before the next
+		// showD2 sets page to 2 before its first yield, so dialogDone must be cleared before the next
 		// check or one click would skip a page.
 		dialogDone = false;
 	}
-	if(dialogDone && i == 2 && Input.GetMouseButtonUp(0)){
+	if(dialogDone && page == 2 && Input.GetMouseButtonUp(0)){
 		StartCoroutine(showD3());
 		dialogDone = false;
 	}
-	if(dialogDone && i == 3 && Input.GetMouseButtonUp(0)){
+	if(dialogDone && page == 3 && Input.GetMouseButtonUp(0)){
 		StartCoroutine(showD4());
 		dialogDone = false;
 	}
-	if (dialogDone && i == 4 && Input.GetMouseButtonUp (0)) {
+	if (dialogDone && page == 4 && Input.GetMouseButtonUp (0)) {
 
 		dialogDone = false;	
 		foreach(GameObject d in dialog4){
