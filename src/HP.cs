@@ -22,10 +22,9 @@ void show(){
 void updateHealth(float h){
 	// Maps 0 to 1 onto frames, e.g. 0.5 gives frame 40 and full health gives frame 0; h of zero or
 	// less shows frame 79.
-	float i = h * 80f;
-	int j = (int)i;
-	if (j > 0) {
-		spriteRenderer.sprite = healths [80-j];
+	int filled = (int)(h * 80f);
+	if (filled > 0) {
+		spriteRenderer.sprite = healths [80-filled];
 	} else {
 		spriteRenderer.sprite = healths [79];
 	}
