@@ -43,10 +43,10 @@ public class cameraFadeIn : MonoBehaviour {
 
 
     //timer and multiplier
-    private float timer;
     /// <summary>
     /// Counts frames, not seconds, since Update adds 1; coinWait of 2 means two frames.
     /// </summary>
+    private float timer;
     private int mult;
 
     // Use this for initialization
@@ -88,8 +88,7 @@ public class cameraFadeIn : MonoBehaviour {
     void PlayText1() {
         // Range(0, 2) with integers returns only 0 or 1, so only the first two clips are played.
         // miss and hitSmall work the same way.
-        int i = UnityEngine.Random.Range(0, 2);
-        AudioSource.PlayClipAtPoint(Text1[i], Camera.main.transform.position, textVolume);
+        AudioSource.PlayClipAtPoint(Text1[UnityEngine.Random.Range(0, 2)], Camera.main.transform.position, textVolume);
     }
     void stopMusic() {
         // Fades volume to 0 over audioFade seconds; the AudioSource keeps playing silently.
