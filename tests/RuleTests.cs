@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on, sent as the game's own scripts send them.</summary>
+/// <summary>The rules that play rests on, sent as the game's own scripts send them.</summary>
 public class RuleTests : Play {
 
 	[Fact]

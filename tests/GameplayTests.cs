@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job, played as a player would from the title page.</summary>
-public class JobTests : Play {
+/// <summary>Each part of the game, played as a player would from the title page.</summary>
+public class GameplayTests : Play {
 
 	[Fact]
 	public void NewGameStartsARunAtRoundOneWith1500() {
